@@ -167,6 +167,7 @@ public class BeltCubeAdLevel : MonoBehaviour
 	
 	public void intads()
 	{
+		AdManager.Instance.ShowAdMobInterstitial();
 	}
 	void Update ()
 	{

@@ -83,6 +83,7 @@ public class BucketPaintController: MonoBehaviour {
 	
  public void intads()
 	 {
+	 	AdManager.Instance.ShowAdMobInterstitial();
 	 }
 	void Update () {
 

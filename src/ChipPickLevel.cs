@@ -120,6 +120,7 @@ public class ChipPickLevel : MonoBehaviour
 	
 	public void intads()
 	{
+		AdManager.Instance.ShowAdMobInterstitial();
 	}
 	
 	void Update ()

@@ -148,6 +148,11 @@ public class ColorCubeLevel : MonoBehaviour
 	}
 
 
+	void nextEffect()
+	{
+		GameObject.Find("next").AddComponent<LeftArrowEffect>();
+	}
+
 	void next()
 	{
 		Application.LoadLevel(8);

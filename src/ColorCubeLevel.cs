@@ -84,6 +84,8 @@ public class ColorCubeLevel : MonoBehaviour
 				iTween.Stop(GameObject.Find("circle"+i));
 			}
 			
+			GameObject.Find("belt").GetComponent<tk2dSpriteAnimator>().Stop();
+			
 			GameObject.Find ("arrw").GetComponent<tk2dSprite>().color = new Color(1,1,1,1);
 			
 			GameObject.Find ("button").GetComponent<tk2dButton>().enabled = true;

@@ -124,7 +124,11 @@ public class SceneTests
 		Assert.Equal(3, GameManager.Instance.colorSel);
 		Next(7);
 		Assert.Equal(1, Count("ad: AdMob interstitial"));
-		for (int i = 0; i < 4; i++) TapWhenOn("button");
+		for (int i = 0; i < 4; i++)
+		{
+			TapWhenOn("button");
+			Assert.False(Host.Find("belt", false).GetComponent<tk2dSpriteAnimator>().IsPlaying);
+		}
 		WaitForArrow();
 		for (int i = 1; i <= 4; i++)
 		{
